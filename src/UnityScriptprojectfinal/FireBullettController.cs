@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FireBullettController : MonoBehaviour {
+
+	//Prefab Bullet Object
+	public Rigidbody bullet;
+	
+//  - Sound of the Gun
+	public AudioClip gunshotsound;
+	// Use this for initialization
+	public virtual void Start () {
+
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+
+		bool trueStatement = true;
+		
+		if((PlayerController.gameStop !=trueStatement))
+			if(Input.GetMouseButtonDown(0))
+			{
+			//  - Sound of the Gun
+			audio.PlayOneShot (gunshotsound);
+
+			Rigidbody bulletclone = null;
+
+			bulletclone = (Rigidbody)Instantiate(bullet,transform.position, transform.rotation); 
+
+		}
+	}
+}
