@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using N = System.Numerics;
 
 namespace UnityEngine {
 
@@ -22,6 +23,7 @@ namespace UnityEngine {
 		internal static List<Invoke> invokes = new List<Invoke> ();
 		internal static List<GameObject> destroyed = new List<GameObject> ();
 		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour> ();
+		static HashSet<(BoxCollider, BoxCollider)> contacts = new HashSet<(BoxCollider, BoxCollider)> ();
 		static int levelToLoad = -1;
 
 		public static void LoadLevel (int index) {
@@ -34,6 +36,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in Scripts (false))
 				if (started.Add (script))
 					Call (script, "Start");
+			Physics ();
 			foreach (MonoBehaviour script in Scripts (true))
 				Call (script, "Update");
 			foreach (Invoke invoke in invokes.ToArray ())
@@ -52,6 +55,7 @@ namespace UnityEngine {
 			if (levelToLoad >= 0) {
 				GameObject.scene.Clear ();
 				invokes.Clear ();
+				contacts.Clear ();
 				loadedLevel = levelToLoad;
 				levelToLoad = -1;
 				scenes[loadedLevel] ();
@@ -75,6 +79,60 @@ namespace UnityEngine {
 			invokes.RemoveAll (invoke => invoke.behaviour.gameObject == go);
 			foreach (Transform child in go.transform)
 				Remove (child.gameObject);
+		}
+
+		// Bodies move and fall; boxes that begin to overlap, with a moving body among them, send OnCollisionEnter to both.
+		static void Physics () {
+			List<BoxCollider> boxes = new List<BoxCollider> ();
+			foreach (GameObject go in GameObject.scene) {
+				Rigidbody body = go.rigidbody;
+				if (Moving (body)) {
+					if (body.useGravity)
+						body.velocity.y -= 9.81f * Time.deltaTime;
+					body.transform.position = (N.Vector3)body.velocity * Time.deltaTime + body.transform.position;
+				}
+				if (go.GetComponent<BoxCollider> () != null)
+					boxes.Add (go.GetComponent<BoxCollider> ());
+			}
+			for (int i = 0; i < boxes.Count; i++)
+				for (int j = i + 1; j < boxes.Count; j++) {
+					BoxCollider a = boxes[i], b = boxes[j];
+					if (!(Moving (a.rigidbody) || Moving (b.rigidbody)) || !Overlap (a.transform, b.transform)) {
+						contacts.Remove ((a, b));
+						continue;
+					}
+					Rest (a, b);
+					Rest (b, a);
+					if (contacts.Add ((a, b))) {
+						Collide (a.gameObject, b.gameObject);
+						Collide (b.gameObject, a.gameObject);
+					}
+				}
+		}
+
+		static bool Moving (Rigidbody body) {
+			return body != null && !body.isKinematic;
+		}
+
+		static bool Overlap (Transform a, Transform b) {
+			N.Vector3 distance = N.Vector3.Abs (a.position - (N.Vector3)b.position), reach = ((N.Vector3)a.localScale + b.localScale) / 2;
+			return distance.X <= reach.X + 1e-4f && distance.Y <= reach.Y + 1e-4f && distance.Z <= reach.Z + 1e-4f;
+		}
+
+		// A falling body comes to rest on top of a box that no moving body holds.
+		static void Rest (BoxCollider a, BoxCollider b) {
+			Rigidbody body = a.rigidbody;
+			if (Moving (body) && body.useGravity && body.velocity.y <= 0 && !Moving (b.rigidbody)) {
+				Vector3 at = a.transform.position;
+				at.y = b.transform.position.y + (b.transform.localScale.y + a.transform.localScale.y) / 2;
+				a.transform.position = at;
+				body.velocity.y = 0;
+			}
+		}
+
+		static void Collide (GameObject go, GameObject other) {
+			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour> ().ToArray ())
+				Call (script, "OnCollisionEnter", new Collision { gameObject = other });
 		}
 	}
 

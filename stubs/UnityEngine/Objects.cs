@@ -161,6 +161,10 @@ namespace UnityEngine {
 		}
 	}
 
+	// A box of the object's localScale around its position.
+	public class BoxCollider : Component {
+	}
+
 	public class Collision {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
