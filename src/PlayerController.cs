@@ -36,6 +36,7 @@ public class PlayerController : MonoBehaviour {
 		if (Application.loadedLevel == 1) {
 			LevelsCompleted = 1;
 			startTimer = 10;
+			BirdsDeadCount = 0;
 			if (PlayerPrefs.HasKey ("CurrentScore"))
 				PlayerPrefs.SetInt ("CurrentScore", 0);
 		} else if (Application.loadedLevel == 2) {
@@ -182,7 +183,7 @@ public class PlayerController : MonoBehaviour {
 							Application.LoadLevel (2);
 						}
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}
@@ -196,7 +197,7 @@ public class PlayerController : MonoBehaviour {
 							Application.LoadLevel (1);
 						}
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}
@@ -212,7 +213,7 @@ public class PlayerController : MonoBehaviour {
 							Application.LoadLevel (3);
 						}
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}
@@ -226,7 +227,7 @@ public class PlayerController : MonoBehaviour {
 							Application.LoadLevel (2);
 						}
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}
@@ -240,7 +241,7 @@ public class PlayerController : MonoBehaviour {
 						GUI.Label (new Rect (Screen.width / 3+30, Screen.height / 6 + 70, 350, 200), "You win the Game!!");
 						GUI.skin = Skin3;
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}
@@ -254,7 +255,7 @@ public class PlayerController : MonoBehaviour {
 							Application.LoadLevel (3);
 						}
 						if (GUI.Button (new Rect (Screen.width / 3 + 70, Screen.height / 6 + 200, 250, 70), "Main Menu")) {
-							if(PlayerPrefs.GetInt("CurrentScore") == 0)
+							if(PlayerPrefs.GetInt("CurrentScore") != 0)
 								SaveData ();
 							Application.LoadLevel (4);
 						}

@@ -6,13 +6,12 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Plays the game through host/ with typed commands, each test as a new start of the program on prefs of its own; an Action among the commands runs between two of them.
+// Plays the game through host/ with typed commands, each test on prefs of its own; an Action among the commands runs between two of them.
 public abstract class GameTest : TextReader {
 	Queue<object> steps;
 
 	protected GameTest () {
 		PlayerPrefs.path = Path.GetTempFileName ();
-		PlayerController.BirdsDeadCount = 0;
 	}
 
 	protected string Play (params object[] commands) {

@@ -149,4 +149,12 @@ public class LevelTests : GameTest {
 		Assert.Equal ("(6.0, -5.5, 5.0)", notes[0]);
 		Assert.Equal ("(6.0, -5.5, 5.0)", Of ("DeadBird").position.ToString ());
 	}
+
+	[Fact]
+	public void GameScoreIsSavedAndANewGameCountsFromNought () {
+		string played = Play (To (1, hit, hit, "wait 10", "click Main Menu", "click Past High Scores", "click Main Menu", "click Start Game", hit, "wait 10", "click Main Menu", "click Past High Scores"));
+		Assert.Contains ("Label: Past High Scores\nLabel: Score 1                     2\nButton: [Main Menu]", played);
+		Assert.Contains ("Label: You've targeted 1 birds.", played);
+		Assert.EndsWith ("Label: Past High Scores\nLabel: Score 1                     2\nLabel: Score 2                     1\nButton: [Main Menu]\n", played);
+	}
 }
