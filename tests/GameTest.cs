@@ -14,6 +14,10 @@ public abstract class GameTest : TextReader {
 		PlayerPrefs.path = Path.GetTempFileName ();
 	}
 
+	protected override void Dispose (bool disposing) {
+		File.Delete (PlayerPrefs.path);
+	}
+
 	protected string Play (params object[] commands) {
 		steps = new Queue<object> (commands);
 		StringWriter output = new StringWriter ();

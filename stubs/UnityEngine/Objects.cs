@@ -19,8 +19,9 @@ namespace UnityEngine {
 			copy.transform.rotation = rotation;
 			Object match = copy;
 			foreach (Component part in source.components) {
-				Component clone = part is Transform ? copy.transform : (Component)part.MemberwiseClone ();
-				if (clone != copy.transform) {
+				Component clone = copy.transform;
+				if (!(part is Transform)) {
+					clone = (Component)part.MemberwiseClone ();
 					clone.gameObject = copy;
 					copy.components.Add (clone);
 				}
