@@ -210,10 +210,11 @@ namespace UnityEngine {
 		}
 
 		static void Set (string key, object value) {
-			if (value == null)
-				Prefs ().Remove (key);
-			else
-				Prefs ()[key] = value;
+			Prefs ()[key] = value;
+			Save ();
+		}
+
+		static void Save () {
 			File.WriteAllLines (file, prefs.Select (pref => (pref.Value is int ? "int\t" : "string\t") + pref.Key + "\t" + pref.Value));
 		}
 
@@ -238,7 +239,8 @@ namespace UnityEngine {
 		}
 
 		public static void DeleteKey (string key) {
-			Set (key, null);
+			Prefs ().Remove (key);
+			Save ();
 		}
 	}
 }
