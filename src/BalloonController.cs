@@ -40,7 +40,7 @@ public class BalloonController : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		// ITarget Object A1 - Targetting Balloons
+		// Targetting Balloons
 		if(transform.tag=="TargetBirds"){
 			if(t<5){
 				float amountToMove;
@@ -78,7 +78,7 @@ public class BalloonController : MonoBehaviour {
 		}
 		else
 		if(transform.position.y>=Camera.main.ScreenToWorldPoint(new Vector3(0,Screen.height,0)).y){
-			//A1122a - Ensure Balloons do not go above the screen  
+			//Ensure Balloons do not go above the screen  
 			float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(0,Screen.height,0)).y;
 			
 			Vector3 screenposition2 = transform.position;
@@ -105,7 +105,7 @@ public class BalloonController : MonoBehaviour {
 		}
 		// level 2 and 3 Moving Balloon Left to Right and Right to Left, also Preventing the Object moving out of the screen
 		else if(Application.loadedLevel==2||Application.loadedLevel==3){
-			// A1122c - Ensure Balloons do not go far left and show their tail and Located properly	
+			// Ensure Balloons do not go far left and show their tail and Located properly	
 			if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+4&&transform.transform.gameObject.tag!="DeadBird"){
 				transform.transform.renderer.material =birdright;
 				
@@ -119,7 +119,7 @@ public class BalloonController : MonoBehaviour {
 			}
 		}
 			
-		//  - Ensure Balloons do not go Right Side of the Screen
+		// Ensure Balloons do not go Right Side of the Screen
 		if(transform.position.x>=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x){
 			transform.transform.renderer.material =birdleft;
 			
@@ -136,13 +136,11 @@ public class BalloonController : MonoBehaviour {
 
 	public virtual void OnCollisionEnter (Collision collision) {
 
-		// Level Number 1- Collision between bullet and Balloon
-
 		// Collision between bullet and Balloon
 		if(collision.gameObject.tag=="Bullet"){
 			if(transform.gameObject.transform.tag!="DeadBird")
 				BirdsDeads++;
-			// A1122b - New Bird image (looks dead) and Fall bird down - Level 2 - Don't show the Balloon anymore
+			// New Bird image (looks dead) and Fall bird down - Level 2 - Don't show the Balloon anymore
 			gameObject.renderer.material =material;
 		
 			float scalPos2;

@@ -47,7 +47,7 @@ public class BoatController : MonoBehaviour {
 		if(moveBoat==trueStatement)
 		{
 			amountToMoveHorizontally = Input.GetAxis("Horizontal") * moveSpeed * Time.deltaTime;
-			//A1122e - When the Ship hits the Border rock, don't let the player move any longer, Only float side to side
+			//When the Ship hits the Border rock, don't let the player move any longer, Only float side to side
 			//Border
 			
 			transform.Translate(Vector3.right * amountToMoveHorizontally);
@@ -108,7 +108,7 @@ public class BoatController : MonoBehaviour {
 	
 	}
     
-//  - Add Collider between Boat and Helipcopters 
+// Add Collider between Boat and Helicopters
 
 	#pragma warning disable 114
 	public virtual void OnCollisionEnter (Collision collision) {

@@ -6,7 +6,7 @@ public class FireBullettController : MonoBehaviour {
 	//Prefab Bullet Object
 	public Rigidbody bullet;
 	
-//  - Sound of the Gun
+// Sound of the Gun
 	public AudioClip gunshotsound;
 	// Use this for initialization
 	public virtual void Start () {
@@ -21,7 +21,7 @@ public class FireBullettController : MonoBehaviour {
 		if((PlayerController.gameStop !=trueStatement))
 			if(Input.GetMouseButtonDown(0))
 			{
-			//  - Sound of the Gun
+			// Sound of the Gun
 			audio.PlayOneShot (gunshotsound);
 
 			Rigidbody bulletclone = null;

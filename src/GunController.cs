@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class GunController : MonoBehaviour {
-	//A1122d - When the gun rotates, limit the rotation
+	//When the gun rotates, limit the rotation
 	GameObject mouseCube;
 	bool RotateGun;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class HelicopterController : MonoBehaviour {
 	
-	bool moveright;  // A - Moving Helicopter will start from Left to Right
+	bool moveright;  // Moving Helicopter will start from Left to Right
 
 	public Material[] helicopters;
 
@@ -16,7 +16,7 @@ public class HelicopterController : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 	
-		//1122k - Move the helicopter from left to right and right to left
+		//Move the helicopter from left to right and right to left
 		float amountToMove;
 
 		amountToMove = 6 * Time.deltaTime;
