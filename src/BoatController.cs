@@ -31,7 +31,6 @@ public class BoatController : MonoBehaviour {
 
 	public virtual void MoveBoat()
 	{
-		bool trueStatement = true;
 		rockborderline = GameObject.FindWithTag("BoatRockBorder");
 		
 		int posY;
@@ -44,7 +43,7 @@ public class BoatController : MonoBehaviour {
 
 			moveBoat = false;
 		
-		if(moveBoat==trueStatement)
+		if(moveBoat)
 		{
 			amountToMoveHorizontally = Input.GetAxis("Horizontal") * moveSpeed * Time.deltaTime;
 			//When the Ship hits the Border rock, don't let the player move any longer, Only float side to side

@@ -33,7 +33,6 @@ public class FireBombGenerator : MonoBehaviour {
 	
 	public virtual void DestoryBomb()
 	{
-		bool trueStatement = true;
 		
 		#pragma warning disable 219
 		bool check;
@@ -42,7 +41,7 @@ public class FireBombGenerator : MonoBehaviour {
 		foreach (GameObject boathit in GameObject.FindGameObjectsWithTag("Bomb")){
 			if(boathit.tag=="Bomb")
 			{
-				if(check!=trueStatement)
+				if(!check)
 				{
 					Destroy(boathit.gameObject);
 					check =true;

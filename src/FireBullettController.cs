@@ -16,9 +16,8 @@ public class FireBullettController : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		bool trueStatement = true;
 		
-		if((PlayerController.gameStop !=trueStatement))
+		if(!PlayerController.gameStop)
 			if(Input.GetMouseButtonDown(0))
 			{
 			// Sound of the Gun

@@ -23,10 +23,9 @@ public class GunController : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 
-		bool trueStatement = true;
 		
 		// Rotation the Gun and make sure that the Bullet follows his Rotation using the Empty Gameobject
-		if(PlayerController.gameStop !=trueStatement)
+		if(!PlayerController.gameStop)
 		{
 			mouseCube = GameObject.FindWithTag("MousePointer");
 

@@ -151,7 +151,6 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		bool test = true;
 		GUI.skin = Skin2;
 		GUI.Label(new Rect(10, 70, 1000, 1000), "Time Left: " + startTimer + "s");
 		GUI.Label(new Rect(10, 90, 1000, 1000), "Birds Hitted: " + BalloonController.BirdsDeads + " birds.");
@@ -167,7 +166,7 @@ public class PlayerController : MonoBehaviour {
 			GUI.skin = Skin1;
 			GUI.Label (new Rect (10, 10, 1000, 1000), "LEVEL 3");
 		}
-		if (gameStop == test) {
+		if (gameStop) {
 				if(setScore == false){
 					SetTotalScore ();
 					setScore = true;
