@@ -109,7 +109,6 @@ public class BoatController : MonoBehaviour {
     
 // Add Collider between Boat and Helicopters
 
-	#pragma warning disable 114
 	public virtual void OnCollisionEnter (Collision collision) {
 
 		if(collision.gameObject.tag=="Player")

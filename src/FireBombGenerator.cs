@@ -18,15 +18,12 @@ public class FireBombGenerator : MonoBehaviour {
 	public virtual void Update () {
 	
 		
-		#pragma warning disable 219
 
 	}
 
 	public virtual void FireBomb()
 	{
-			Rigidbody rocketclone = null;
-
-			rocketclone = (Rigidbody)Instantiate(bomb,transform.position, transform.rotation); 
+			Instantiate(bomb,transform.position, transform.rotation);
 
 	
 	}
@@ -34,16 +31,14 @@ public class FireBombGenerator : MonoBehaviour {
 	public virtual void DestoryBomb()
 	{
 		
-		#pragma warning disable 219
 		bool check;
 		check = false;
-		#pragma warning disable 219
-		foreach (GameObject boathit in GameObject.FindGameObjectsWithTag("Bomb")){
-			if(boathit.tag=="Bomb")
+		foreach (GameObject droppedBomb in GameObject.FindGameObjectsWithTag("Bomb")){
+			if(droppedBomb.tag=="Bomb")
 			{
 				if(!check)
 				{
-					Destroy(boathit.gameObject);
+					Destroy(droppedBomb);
 					check =true;
 				}
 			}

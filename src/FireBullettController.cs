@@ -23,9 +23,7 @@ public class FireBullettController : MonoBehaviour {
 			// Sound of the Gun
 			audio.PlayOneShot (gunshotsound);
 
-			Rigidbody bulletclone = null;
-
-			bulletclone = (Rigidbody)Instantiate(bullet,transform.position, transform.rotation); 
+			Instantiate(bullet,transform.position, transform.rotation);
 
 		}
 	}
