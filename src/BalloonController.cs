@@ -143,32 +143,19 @@ public class BalloonController : MonoBehaviour {
 			// New Bird image (looks dead) and Fall bird down - Level 2 - Don't show the Balloon anymore
 			gameObject.renderer.material =material;
 		
-			float scalPos2;
-			scalPos2 = 0.6f;
+			Vector3 scale;
+			scale = gameObject.transform.localScale;
 			
-			Vector3 scalPos;
-			scalPos = gameObject.transform.localScale;
+			scale.x = 0.6f;
+			scale.y = 1;
+			gameObject.transform.localScale = scale;
 			
-			scalPos.x = scalPos2;
-			gameObject.transform.localScale = scalPos;
+			Vector3 position;
+			position = gameObject.transform.position;
 			
-			int scalPos222;
-			scalPos222 = 1;
+			position.z = 4;
 			
-			Vector3 scalPos11;
-			scalPos11 = gameObject.transform.localScale;
-			
-			scalPos11.y = scalPos222;
-			gameObject.transform.localScale = scalPos11;
-			
-			int pos = 4;
-			
-			Vector3 posi;
-			posi = gameObject.transform.position;
-			
-			posi.z = pos;
-			
-			gameObject.transform.position = posi;
+			gameObject.transform.position = position;
 			
 			
 			gameObject.rigidbody.isKinematic =false;

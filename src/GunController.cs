@@ -31,25 +31,19 @@ public class GunController : MonoBehaviour {
 
 			transform.LookAt(mouseCube.transform,transform.up);
 
-			int rotYep;
-			rotYep = 0;
-			Quaternion bargunRotX;
+			Quaternion gunRotationX;
 
 
-			bargunRotX = transform.rotation;
-			float posrot;
-			bargunRotX.x = posrot = rotYep;
-			transform.rotation = bargunRotX;
+			gunRotationX = transform.rotation;
+			gunRotationX.x = 0;
+			transform.rotation = gunRotationX;
 
 			
-			int rotYep2;
-			rotYep2 = 0;
-			Quaternion bargunRotY;
+			Quaternion gunRotationY;
 			
-			bargunRotY = transform.rotation;
-			float posrot2;
-			bargunRotY.y = posrot2 = rotYep2;
-			transform.rotation = bargunRotY;
+			gunRotationY = transform.rotation;
+			gunRotationY.y = 0;
+			transform.rotation = gunRotationY;
 			
 			
 		}
@@ -67,21 +61,21 @@ public class GunController : MonoBehaviour {
 		MaxClamp=250;
 
 
-		Vector3 TransDegree;
+		Vector3 clampedAngles;
 		
-		TransDegree = new Vector3(0,0,Mathf.Clamp(transform.rotation.eulerAngles.z,MinClamp,MaxClamp));
+		clampedAngles = new Vector3(0,0,Mathf.Clamp(transform.rotation.eulerAngles.z,MinClamp,MaxClamp));
 			
 		
-		Quaternion barGun;
+		Quaternion gunRotation;
 
 		
-		barGun = transform.rotation;
+		gunRotation = transform.rotation;
 
 
 
-		barGun.eulerAngles = TransDegree;
+		gunRotation.eulerAngles = clampedAngles;
 
-		transform.rotation = barGun;
+		transform.rotation = gunRotation;
 
 
 	

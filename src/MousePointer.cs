@@ -12,14 +12,11 @@ public class MousePointer : MonoBehaviour {
 		
 		transform.position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		
-		int scalPos2;
-		scalPos2 = 5;
-			
-		Vector3 scalPos;
-		scalPos = transform.position;
+		Vector3 position;
+		position = transform.position;
 		
-		scalPos.z = scalPos2;
-		transform.position = scalPos;
+		position.z = 5;
+		transform.position = position;
 		
 	}
 }
