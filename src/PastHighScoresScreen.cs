@@ -28,8 +28,7 @@ public class PastHighScoresScreen : MonoBehaviour {
 
     [Boo.Lang.DuckTypedAttribute()]	 
     public virtual object  DescendingNumberSort (object a, object b) {
-		object descendingOrder = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", b, a);
-        return descendingOrder;	
+		return Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", b, a);
 	}
 
 	public virtual void OnGUI()
@@ -42,27 +41,16 @@ public class PastHighScoresScreen : MonoBehaviour {
 		UnityScript.Lang.Array scores =  new UnityScript.Lang.Array();
 		
 		
-		int checkpoint;
-		checkpoint = default(int);
-		
-		checkpoint = 1;
-		
-		
 		int scorePos;
-		scorePos = default(int);
-		
 		scorePos = 110;
 		
-		if((checkpoint==1))
+		playerName =  PlayerPrefs.GetString("CurrentPlayerDetails");
+		int numSlots =  PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerDetails")+" Slots");
+		int i = 0;
+		while (i < numSlots)
 		{
-			playerName =  PlayerPrefs.GetString("CurrentPlayerDetails");
-			int numSlots =  PlayerPrefs.GetInt(PlayerPrefs.GetString("CurrentPlayerDetails")+" Slots");
-            int i = 0;
-			while (i < numSlots)
-			{
-				scores.Push(PlayerPrefs.GetInt(playerName+" Slot"+(i+1)));
-				i ++;
-			}
+			scores.Push(PlayerPrefs.GetInt(playerName+" Slot"+(i+1)));
+			i ++;
 		}
 		
 		
@@ -73,7 +61,7 @@ public class PastHighScoresScreen : MonoBehaviour {
 		int i2 = 0;
 		while (i2 < scores.length)
 		{
-			GUI.Label( new Rect	((	Screen.width/3+30	)	,	scorePos, 500, 30	)	,	("Score "+(i2+1))+"                     "+scores[i2]);
+			GUI.Label( new Rect (Screen.width/3+30, scorePos, 500, 30), "Score "+(i2+1)+"                     "+scores[i2]);
 			scorePos = scorePos+40;
 			i2 ++;
 		}
