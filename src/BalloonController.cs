@@ -91,8 +91,8 @@ public class BalloonController : MonoBehaviour {
 
 		// Level 1 - Moving Balloon Left to Right and Right to Left, also Preventing the Object moving out of the screen
 		if(Application.loadedLevel==1){
-			if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+17&&transform.transform.gameObject.tag!="DeadBird"){
-				transform.transform.renderer.material =birdright;
+			if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+17&&gameObject.tag!="DeadBird"){
+				transform.renderer.material =birdright;
 				
 				float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+17;
 				
@@ -106,8 +106,8 @@ public class BalloonController : MonoBehaviour {
 		// level 2 and 3 Moving Balloon Left to Right and Right to Left, also Preventing the Object moving out of the screen
 		else if(Application.loadedLevel==2||Application.loadedLevel==3){
 			// Ensure Balloons do not go far left and show their tail and Located properly	
-			if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+4&&transform.transform.gameObject.tag!="DeadBird"){
-				transform.transform.renderer.material =birdright;
+			if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+4&&gameObject.tag!="DeadBird"){
+				transform.renderer.material =birdright;
 				
 				float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x+4;
 				
@@ -121,7 +121,7 @@ public class BalloonController : MonoBehaviour {
 			
 		// Ensure Balloons do not go Right Side of the Screen
 		if(transform.position.x>=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x){
-			transform.transform.renderer.material =birdleft;
+			transform.renderer.material =birdleft;
 			
 			float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x;
 			
@@ -138,7 +138,7 @@ public class BalloonController : MonoBehaviour {
 
 		// Collision between bullet and Balloon
 		if(collision.gameObject.tag=="Bullet"){
-			if(transform.gameObject.transform.tag!="DeadBird")
+			if(transform.tag!="DeadBird")
 				BirdsDeads++;
 			// New Bird image (looks dead) and Fall bird down - Level 2 - Don't show the Balloon anymore
 			gameObject.renderer.material =material;
@@ -160,7 +160,7 @@ public class BalloonController : MonoBehaviour {
 			
 			gameObject.rigidbody.isKinematic =false;
 			gameObject.rigidbody.useGravity =true;
-			transform.gameObject.transform.tag ="DeadBird";
+			transform.tag ="DeadBird";
 			Destroy(collision.gameObject);
 			
 		}

@@ -34,9 +34,9 @@ public class BoatController : MonoBehaviour {
 		rockborderline = GameObject.FindWithTag("BoatRockBorder");
 		
 		int posY;
-		posY = default(int);
+		posY = 0;
 
-		if((player!=null))
+		if(player!=null)
 		posY = (int)(player).transform.position.y ;
 
 		if(player!=null && posY!=positionYCollision)

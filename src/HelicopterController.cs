@@ -28,7 +28,7 @@ public class HelicopterController : MonoBehaviour {
 
 		//Left Border move helicopter right
 		if(transform.position.x<=Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x-6){
-			GameObject.FindGameObjectWithTag("Helicopter").renderer.material = helicopters[0] as Material;
+			GameObject.FindGameObjectWithTag("Helicopter").renderer.material = helicopters[0];
 			float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x-6;
 			Vector3 screenposition2 = transform.position;
 			
@@ -38,7 +38,7 @@ public class HelicopterController : MonoBehaviour {
 		}
 		//Right Border move helicopter left
 		if(transform.position.x>=Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x+6){
-			GameObject.FindGameObjectWithTag("Helicopter").renderer.material = helicopters[1] as Material;
+			GameObject.FindGameObjectWithTag("Helicopter").renderer.material = helicopters[1];
 			float Screenposition =Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x+6;
 			Vector3 screenposition2 = transform.position;
 			
